@@ -1,0 +1,4 @@
+public enum AN_Bool {
+	Yes,
+	No
+}

@@ -1,0 +1,6 @@
+public enum AN_InAppType
+{
+	Consumable,
+	NonConsumable,
+	Subscription
+}

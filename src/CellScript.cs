@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class CellScript : MonoBehaviour {
+	public static int[,] map = new int[9, 9];
+}

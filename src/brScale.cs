@@ -10,7 +10,7 @@ public class brScale : MonoBehaviour {
 				}
 		}
 	void ScaleX(float x){ 
-		if (Mathf.Abs (x - transform.localScale.x) > 0.45) {
+		if (Mathf.Abs (x - transform.localScale.x) > Mathf.Max (0.45f, Time.smoothDeltaTime * 31.6f)) {
 			if (transform.localScale.x > x) {
 				transform.localScale -= new Vector3 (Time.smoothDeltaTime * 31.6f, 0, 0);
 			} else if (transform.localScale.x < x) {

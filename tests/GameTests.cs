@@ -56,6 +56,11 @@ public class GameTests
         Assert.Equal(-1f, slider.X);
         Assert.Equal(4f, bar.transform.localScale.x);
         Assert.Equal(-1f, bar.X);
+        bar.X = 4.5f;
+        for (int frame = 0; frame < 4; frame++)
+            MonoBehaviour.RunFrame(1f / 30f);
+        Assert.Equal(4.5f, bar.transform.localScale.x);
+        Assert.Equal(-1f, bar.X);
     }
 
     [Fact]

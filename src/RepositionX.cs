@@ -22,8 +22,7 @@ public class RepositionX : MonoBehaviour
         pos = _transform.localPosition;
         if (Reposition)
         {
-            float ref_height = screen_height;
-            float ref_aspect = screen_width / ref_height;
+            float ref_aspect = screen_width / screen_height;
             pos.x = ref_aspect * (pos.x / Reference_Aspect);
             Invoke("DelayRepos", 0.05f);
         }

@@ -63,12 +63,12 @@ namespace PRIDALIN
             return System.Text.Encoding.UTF8.GetString(encodedDataAsBytes);
         }
 
-        public static bool Decrypt(string _e, out string data, string additionalKey)
+        public static bool Decrypt(string encodedData, out string data, string additionalKey)
         {
             try
             {
                 Init();
-                string encryptedString = DecodeFrom64(_e);
+                string encryptedString = DecodeFrom64(encodedData);
                 string md5Key = encryptedString.Substring(0, lengthOfFinalMD5);
                 char[] tempData = new char[encryptedString.Length - lengthOfFinalMD5];
                 for (int i = lengthOfFinalMD5; i < encryptedString.Length; i++)
@@ -150,9 +150,7 @@ namespace PRIDALIN
             }
             string EncryptDataString = new string(encryptData);
             var finalMd5 = CustomMD5(data + additionalKey);
-            string st = finalMd5 + EncryptDataString;
-
-            return EncodeTo64(st);
+            return EncodeTo64(finalMd5 + EncryptDataString);
         }
 
         public static bool GetFloat(string key, out float data)
@@ -218,8 +216,7 @@ namespace PRIDALIN
                 return;
 
             initiated = true;
-            string K = "YOUR_ENCRYPTION_KEY";
-            SetKey(K);
+            SetKey("YOUR_ENCRYPTION_KEY");
 
         }
         public static void Save()

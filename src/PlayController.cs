@@ -25,7 +25,7 @@ public class PlayController : MonoBehaviour {
         GooglePlayConnection.ActionPlayerDisconnected += OnPlayerDisconnected;
         GooglePlayManager.ActionScoreSubmited += OnScoreSubmited;
         GooglePlayManager.ActionScoresListLoaded += OnScoreUpdated;
-        GooglePlayConnection.ActionConnectionResultReceived += ActionConnectionResultReceived;
+        GooglePlayConnection.ActionConnectionResultReceived += OnConnectionResultReceived;
         if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
         {
 
@@ -56,7 +56,7 @@ public class PlayController : MonoBehaviour {
 
 
     }
-    void ActionConnectionResultReceived(GooglePlayConnectionResult result)
+    void OnConnectionResultReceived(GooglePlayConnectionResult result)
     {
         if (result.IsSuccess)
         {
